@@ -37,6 +37,10 @@ namespace UnityEngine
         /// </summary>
         public static void Load(int index)
         {
+            foreach (var dropped in objects.Where(o => !o.kept))
+            {
+                dropped.destroyed = true;
+            }
             objects.RemoveAll(o => !o.kept);
             int first = objects.Count;
             scenes[index]();

@@ -94,7 +94,7 @@ namespace UnityEngine
             foreach (var line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
             {
                 var parts = line.Split(' ');
-                values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2], CultureInfo.InvariantCulture) : float.Parse(parts[2], CultureInfo.InvariantCulture);
+                values[parts[0]] = parts[1] == "int" ? (object)int.Parse(parts[2], CultureInfo.InvariantCulture) : float.Parse(parts[2], CultureInfo.InvariantCulture);
             }
         }
 

@@ -45,24 +45,10 @@ public static class Program
                 Input.ReleaseAll();
                 return;
             case "mouse" when Count(words, 3, out int count) && words[2] is "-" or "0" or "1":
-                if (Active(words[1]) is GameObject target)
-                {
-                    Engine.pointer = target;
-                    if (words[2] != "-")
-                    {
-                        Input.Press(int.Parse(words[2]));
-                    }
-                    Frames(count);
-                    Input.ReleaseAll();
-                    Engine.pointer = null;
-                }
+                Point(words[1], words[2], count);
                 return;
             case "click":
-                if (Active(name) is GameObject clicked)
-                {
-                    clicked.GetComponent<UnityEngine.UI.Button>()?.onClick.Invoke();
-                    Frames(1);
-                }
+                Point(name, "0", 1);
                 return;
             case "enter" or "exit" when words.Length == 3:
                 if (Active(words[1]) is GameObject a && Active(words[2]) is GameObject b)
@@ -85,6 +71,24 @@ public static class Program
     {
         count = 1;
         return words.Length == at || words.Length == at + 1 && int.TryParse(words[at], out count);
+    }
+
+    /// <summary>
+    /// The pointer over an object with a mouse button held, or none ("-"), for count frames.
+    /// </summary>
+    static void Point(string name, string button, int count)
+    {
+        if (Active(name) is GameObject target)
+        {
+            Engine.pointer = target;
+            if (button != "-")
+            {
+                Input.Press(int.Parse(button));
+            }
+            Frames(count);
+            Input.ReleaseAll();
+            Engine.pointer = null;
+        }
     }
 
     static void Frames(int count)

@@ -21,9 +21,8 @@ public class CanvasManager : MonoBehaviour
 
     private void Start() 
     {
-        // creditButton is not given a listener here, so creditScene runs only if it is hooked up
-        // elsewhere.
         startButton.onClick.AddListener(StartGame);
+        creditButton.onClick.AddListener(creditScene);
         optionButton.onClick.AddListener(optionScene);
         exitButton.onClick.AddListener(leaveButton);
         menuButton.onClick.AddListener(goBackButton);

@@ -79,6 +79,11 @@ namespace UnityEngine
             {
                 Scripts(new[] { pointer }).ForEach(s => Send(s, "OnMouseOver"));
             }
+            // As Unity's event system does, after Start: a left press on a UI button clicks it.
+            if (pointer && pointer.activeInHierarchy && Input.GetMouseButtonDown(0))
+            {
+                pointer.GetComponent<UI.Button>()?.onClick.Invoke();
+            }
             foreach (var script in Scripts(Active()))
             {
                 if (script.gameObject.activeInHierarchy)

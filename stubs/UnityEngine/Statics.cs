@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, W, A, S, D, E, Escape
+        W, A, S, D, E, Escape
     }
 
     /// <summary>

@@ -55,9 +55,11 @@ namespace UnityEngine
         /// <summary>The colliders of a and b start or stop touching on the next frame.</summary>
         public static void Touch(GameObject a, GameObject b, bool enter)
         {
-            if (a.GetComponent<Collider>() != null && b.GetComponent<Collider>() != null)
+            var colliderA = a.GetComponent<Collider>();
+            var colliderB = b.GetComponent<Collider>();
+            if (colliderA != null && colliderB != null)
             {
-                contacts.Add((a.GetComponent<Collider>(), b.GetComponent<Collider>(), enter));
+                contacts.Add((colliderA, colliderB, enter));
             }
         }
 
@@ -75,14 +77,17 @@ namespace UnityEngine
                 Scripts(new[] { b.gameObject }).ForEach(s => Send(s, message, a));
             }
             contacts.Clear();
-            if (pointer && pointer.activeInHierarchy && pointer.GetComponent<Collider>() != null)
+            if (pointer && pointer.activeInHierarchy)
             {
-                Scripts(new[] { pointer }).ForEach(s => Send(s, "OnMouseOver"));
-            }
-            // As Unity's event system does, after Start: a left press on a UI button clicks it.
-            if (pointer && pointer.activeInHierarchy && Input.GetMouseButtonDown(0))
-            {
-                pointer.GetComponent<UI.Button>()?.onClick.Invoke();
+                if (pointer.GetComponent<Collider>() != null)
+                {
+                    Scripts(new[] { pointer }).ForEach(s => Send(s, "OnMouseOver"));
+                }
+                // As Unity's event system does, after Start: a left press on a UI button clicks it.
+                if (Input.GetMouseButtonDown(0))
+                {
+                    pointer.GetComponent<UI.Button>()?.onClick.Invoke();
+                }
             }
             foreach (var script in Scripts(Active()))
             {

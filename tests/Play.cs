@@ -29,6 +29,15 @@ public abstract class Play
         }
     }
 
+    /// <summary>One press of a mouse button on each numbered object in turn, such as Pipe3.</summary>
+    protected static void Press(string name, string button, params int[] numbers)
+    {
+        foreach (var number in numbers)
+        {
+            Run("mouse " + name + number + " " + button);
+        }
+    }
+
     /// <summary>Loads a scene that the example builds and runs its first frame.</summary>
     protected static void Load(int scene)
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -69,11 +70,8 @@ public class PuzzleTests : Play
         Load(3);
         Run("mouse Pipe1 0");
         Assert.Equal(90, Find("Pipe1").transform.eulerAngles.y);
-        Run("mouse Pipe4 0", "mouse Pipe5 0", "mouse Pipe10 1");
-        foreach (var pipe in new[] { 2, 3, 6, 7, 8, 9 })
-        {
-            Run("mouse Pipe" + pipe + " 1");
-        }
+        Press("Pipe", "0", 4, 5);
+        Press("Pipe", "1", 10, 2, 3, 6, 7, 8, 9);
         Assert.Equal(3, Engine.scene);
         Run("mouse Pipe11 1");
         Assert.Equal(7, Engine.scene);
@@ -90,14 +88,8 @@ public class PuzzleTests : Play
         Run("mouse Pipe2 0");
         Assert.Equal(1, pipe2.rotationState);
         Run("mouse Pipe2 0", "mouse Pipe2 0");
-        foreach (var pipe in new[] { 1, 4, 5, 10 })
-        {
-            Run("mouse Pipe" + pipe + " 0");
-        }
-        foreach (var pipe in new[] { 3, 6, 7, 8, 9, 11 })
-        {
-            Run("mouse Pipe" + pipe + " 1");
-        }
+        Press("Pipe", "0", 1, 4, 5, 10);
+        Press("Pipe", "1", 3, 6, 7, 8, 9, 11);
         Assert.Equal(3, Engine.scene);
         Run("mouse Pipe2 1", "mouse Pipe2 1");
         Assert.Equal(7, Engine.scene);
@@ -112,10 +104,7 @@ public class PuzzleTests : Play
         Assert.Equal(1.03f, Find("Meter2").transform.position.y, 3);
         Assert.Equal(0.98f, Find("Meter3").transform.position.y, 3);
         Run("mouse Valve1 1");
-        foreach (var valve in new[] { 1, 1, 2, 2, 3 })
-        {
-            Run("mouse Valve" + valve + " 0");
-        }
+        Press("Valve", "0", 1, 1, 2, 2, 3);
         Assert.Equal(4, Engine.scene);
         Run("mouse Valve3 0");
         Assert.Equal(7, Engine.scene);
@@ -126,15 +115,9 @@ public class PuzzleTests : Play
     public void GaugeMetersStayWithinTheirLimits()
     {
         Load(4);
-        for (int i = 0; i < 20; i++)
-        {
-            Run("mouse Valve1 0");
-        }
+        Press("Valve", "0", Enumerable.Repeat(1, 20).ToArray());
         Assert.Equal(1.73f, Find("Meter1").transform.position.y);
-        for (int i = 0; i < 20; i++)
-        {
-            Run("mouse Valve1 1");
-        }
+        Press("Valve", "1", Enumerable.Repeat(1, 20).ToArray());
         Assert.Equal(0.83f, Find("Meter2").transform.position.y);
     }
 

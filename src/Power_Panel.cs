@@ -127,6 +127,7 @@ public class Power_Panel : MonoBehaviour {
 		//if not red
 		else if (redEnd == 1 && redWireUp.activeInHierarchy == false)
 		{
+			redComplete = false;
 			cell1.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		//same idea here, checks red ends
@@ -137,6 +138,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (redEnd == 2 && redWireOne.activeInHierarchy == false)
 		{
+			redComplete = false;
 			cell2.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else if (redEnd == 3 && redWireTwo.activeInHierarchy == true)
@@ -146,12 +148,12 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (redEnd == 3 && redWireTwo.activeInHierarchy == false)
 		{
+			redComplete = false;
 			cell3.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else
 		{
-			// The else branch only runs when redEnd is outside 1 to 3; on an unmatched wire the
-			// flag keeps its last value.
+			// The else branch only runs when redEnd is outside 1 to 3.
 			redComplete = false;
 		}
 
@@ -163,6 +165,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (blueEnd == 1 && blueWireLeft.activeInHierarchy == false)
 		{
+			blueComplete = false;
 			cell1.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else if (blueEnd == 2 && blueWireUp.activeInHierarchy == true)
@@ -172,6 +175,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (blueEnd == 2 && blueWireUp.activeInHierarchy == false)
 		{
+			blueComplete = false;
 			cell2.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else if (blueEnd == 3 && blueWireRight.activeInHierarchy == true)
@@ -181,6 +185,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (blueEnd == 3 && blueWireRight.activeInHierarchy == false)
 		{
+			blueComplete = false;
 			cell3.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else
@@ -196,6 +201,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (greenEnd == 1 && greenWireTwo.activeInHierarchy == false)
 		{
+			greenComplete = false;
 			cell1.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else if (greenEnd == 2 && greenWireOne.activeInHierarchy == true)
@@ -205,6 +211,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (greenEnd == 2 && greenWireOne.activeInHierarchy == false)
 		{
+			greenComplete = false;
 			cell2.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else if (greenEnd == 3 && greenWireUp.activeInHierarchy == true)
@@ -214,6 +221,7 @@ public class Power_Panel : MonoBehaviour {
 		}
 		else if (greenEnd == 3 && greenWireUp.activeInHierarchy == false)
 		{
+			greenComplete = false;
 			cell3.GetComponentInParent<Image>().color = new Color32(255, 0, 0, 255);
 		}
 		else
@@ -327,7 +335,7 @@ public class Power_Panel : MonoBehaviour {
 			// Direction 2 is taken by red here, so blue must avoid both 2 and its own end.
 			if (blueStart == blueEnd || blueStart == 2)
 			{
-				for(int i = 0; i <= 4; i++)
+				for(int i = 0; i <= 4 || blueStart == 2; i++)
 				{ 
 					blueStart = Random.Range(1, 4);
 					if (blueStart == 2)

@@ -25,18 +25,14 @@ public class SaveGame : MonoBehaviour
             PlayerPrefs.SetFloat("z", -110);
         }
 
-        // With no rotation saved, the default pose is used and any stored position is not applied;
-        // the position is restored only when xRot is nonzero.
+        // With no rotation saved, the default pose is used.
         if (PlayerPrefs.GetFloat("xRot") == 0)
         {
             PlayerPrefs.SetFloat("xRot", 180);
             PlayerPrefs.SetFloat("yRot", 0);
             PlayerPrefs.SetFloat("zRot", 0);
         }
-        else
-        {
-            player.position = new Vector3(PlayerPrefs.GetFloat("x"), PlayerPrefs.GetFloat("y"), PlayerPrefs.GetFloat("z"));
-        }
+        player.position = new Vector3(PlayerPrefs.GetFloat("x"), PlayerPrefs.GetFloat("y"), PlayerPrefs.GetFloat("z"));
 
         player.eulerAngles = new Vector3(PlayerPrefs.GetFloat("xRot"), PlayerPrefs.GetFloat("yRot"), PlayerPrefs.GetFloat("zRot"));
 

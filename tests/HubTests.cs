@@ -56,6 +56,11 @@ public class HubTests : Play
         Assert.Equal(-104, player.position.x, 3);
         Assert.Equal(new Vector3(180, 0, 10), player.eulerAngles);
         Assert.Equal(340, Find("BarTower").transform.eulerAngles.z, 3);
+
+        // A save whose x rotation is 0 still brings back the position.
+        PlayerPrefs.SetFloat("xRot", 0);
+        Load(7);
+        Assert.Equal(-104, Find("Player").transform.position.x, 3);
     }
 
     [Fact]

@@ -128,9 +128,13 @@ public class PuzzleTests : Play
         var panel = Script<Power_Panel>("PowerPanel");
         Run("mouse Red 0", "mouse Cell" + panel.redEnd + " 0");
         Assert.Equal(Green, Colour("Cell" + panel.redEnd));
+        // Picked up again and pushed out of blue's socket by blue, red no longer counts.
+        Run("mouse Red 0", "mouse Cell" + panel.blueEnd + " 0");
         Run("mouse Blue 0", "mouse Cell" + panel.blueEnd + " 0", "mouse Green 0");
         Assert.Equal(5, Engine.scene);
         Run("mouse Cell" + panel.greenEnd + " 0");
+        Assert.Equal(5, Engine.scene);
+        Run("mouse Red 0", "mouse Cell" + panel.redEnd + " 0");
         Assert.Equal(7, Engine.scene);
         Assert.Equal(1, PlayerPrefs.GetInt("WireState"));
     }
